@@ -1,0 +1,42 @@
+using System.Drawing;
+
+namespace nc_hpgl
+{
+    class zeichnen
+    {
+        private static Form1 zg_Form1;
+
+        public static void Initialize(Form1 oki_my_Form1)
+        {
+            zg_Form1 = oki_my_Form1;
+        }
+
+        public static void gravLine(double x1_start, double y1_start, double x2_ende, double y2_ende, System.Drawing.Color farbe)
+        {
+            double grafik_hoch = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2;
+
+            Pen gr_stift = new System.Drawing.Pen(farbe);
+            zg_Form1.pictureBox1.CreateGraphics().DrawLine(gr_stift, (float)x1_start, (float)(grafik_hoch - y1_start), (float)x2_ende, (float)(grafik_hoch - y2_ende));
+            zg_Form1.pictureBox1.Update();
+        }
+
+        public static void gravKreis(double mpx, double mpy, double radius, System.Drawing.Color farbe)
+        {
+            mpy = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2 - mpy;
+
+            Pen gr_stift = new System.Drawing.Pen(farbe, (float)1);
+            zg_Form1.pictureBox1.CreateGraphics().DrawEllipse(gr_stift, (float)(mpx - radius), (float)(mpy - radius), (float)(radius * 2), (float)(radius * 2));
+            zg_Form1.pictureBox1.Update();
+        }
+
+        public static void gravArc(double mpx, double mpy, double winkel_start, double bogen_lang, double radius, System.Drawing.Color farbe)
+        {
+            mpy = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2 - mpy;
+
+            Pen gr_stift = new System.Drawing.Pen(farbe, (float)1);
+            zg_Form1.pictureBox1.CreateGraphics().DrawArc(gr_stift, (float)(mpx - radius), (float)(mpy - radius), (float)(radius * 2), (float)(radius * 2), (float)winkel_start, (float)bogen_lang);
+
+            zg_Form1.pictureBox1.Update();
+        }
+    }
+}
