@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Linq.Expressions;
 using static System.Net.Mime.MediaTypeNames;
+using System.Windows.Forms;
 using static nc_hpgl.Form1;
 
 namespace nc_hpgl
@@ -922,6 +924,91 @@ namespace nc_hpgl
             int p1x_m1, p1y_m1, p2x_m1, p2y_m1, p1x_m2, p1y_m2, p2x_m2, p2y_m2;
             lese_zwei_master(master1, master2, out p1x_m1, out p1y_m1, out p2x_m1, out p2y_m1, out p1x_m2, out p1y_m2, out p2x_m2, out p2y_m2);
             return Rechnen.Vergleiche_int(p1x_m1, p1y_m1, p2x_m2, p2y_m2);
+        }
+
+        // passt das Ende von master1 an den Anfang von master2, beide in Fräsrichtung (swap)
+        public static bool folgt(int master1, int master2)
+        {
+            bool swap1 = hpglMaster1[master1].swap;
+            bool swap2 = hpglMaster1[master2].swap;
+            if (!swap1 && !swap2) return ende_anfang_passt(master1, master2);
+            if (!swap1 && swap2) return ende_ende_passt(master1, master2);
+            if (swap1 && !swap2) return anfang_anfang_passt(master1, master2);
+            return anfang_ende_passt(master1, master2);
+        }
+
+        // sucht ein Element ohne Kontur, das hinter (davor == false) oder vor master passt; dreht es wenn nötig
+        public static int finde_anschluss(int master, bool davor)
+        {
+            for (int i = 0; i < hpglMaster1.Count(); i++)
+            {
+                if (hpglMaster1[i].kontur_nr > -1) continue;
+                hpglMaster1[i].swap = false;
+                if (davor ? folgt(i, master) : folgt(master, i)) return i;
+                hpglMaster1[i].swap = true;
+                if (davor ? folgt(i, master) : folgt(master, i)) return i;
+                hpglMaster1[i].swap = false;
+            }
+            return -1;
+        }
+
+        // -- Konturen ermitteln: aneinander passende Elemente bilden eine Kontur, in Fräsrichtung nummeriert --
+        public static void kontur_ermitteln()
+        {
+            reset_for_start();
+            reset_swap();
+            variablen.kontur_nummer = 0;
+            for (int start = 0; start < hpglMaster1.Count(); start++)
+            {
+                if (hpglMaster1[start].kontur_nr > -1) continue;
+                List<int> kontur = new List<int>();
+                kontur.Add(start);
+                hpglMaster1[start].kontur_nr = variablen.kontur_nummer;
+                for (int i = finde_anschluss(start, false); i > -1; i = finde_anschluss(i, false))
+                {
+                    kontur.Add(i);
+                    hpglMaster1[i].kontur_nr = variablen.kontur_nummer;
+                }
+                bool geschlossen = kontur.Count > 1 && folgt(kontur[kontur.Count - 1], start);
+                for (int i = geschlossen ? -1 : finde_anschluss(start, true); i > -1; i = finde_anschluss(i, true))
+                {
+                    kontur.Insert(0, i);
+                    hpglMaster1[i].kontur_nr = variablen.kontur_nummer;
+                }
+                int n = kontur.Count;
+                for (int k = 0; k < n; k++)
+                {
+                    int m = kontur[k];
+                    hpglMaster1[m].nr_in_kontur = k;
+                    hpglMaster1[m].element_type = 4;
+                    if (k > 0 || geschlossen) hpglMaster1[m].nr_partner_anfang = kontur[(k + n - 1) % n];
+                    else hpglMaster1[m].element_type = 2;
+                    if (k < n - 1 || geschlossen) hpglMaster1[m].nr_partner_ende = kontur[(k + 1) % n];
+                    else hpglMaster1[m].element_type = n == 1 ? 1 : 3;
+                }
+                variablen.kontur_nummer++;
+            }
+        }
+
+        // -- Baum: die Datei, darunter die Konturen (Tag = Anzahl), darunter ihre Elemente (Tag = Master-Nummer) --
+        public static void baue_tree()
+        {
+            zg_Form1.treeView1.Nodes.Clear();
+            TreeNode datei = zg_Form1.treeView1.Nodes.Add(variablen.datei_name);
+            for (int k = 0; k < variablen.kontur_nummer; k++)
+            {
+                int anzahl = anzahl_in_kontur(k);
+                TreeNode kontur = datei.Nodes.Add("Kontur " + k);
+                kontur.Tag = anzahl;
+                for (int n = 0; n < anzahl; n++)
+                {
+                    int master = kontur_exist(k, n);
+                    kontur.Nodes.Add(hpglMaster1[master].art + " " + master).Tag = master;
+                    hpglMaster1[master].ist_in_tree = true;
+                }
+            }
+            datei.Expand();
+            variablen.tn_kontur_summe = variablen.kontur_nummer;
         }
 
         #endregion final Arbeitsdaten

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -31,6 +33,73 @@ namespace nc_hpgl
         }
       }
     }
+    /// <summary>
+    /// Liest eine HPGL-Datei: Befehle getrennt durch tz2, Werte durch tz1. SPn wählt den Layer,
+    /// PU/PD/PA fahren zu den Punkten, jede Fahrt mit gesenktem Stift wird eine Linie.
+    /// </summary>
+    public static void lese_hpgl_file(string pfad)
+    {
+      List<Form1.hpglLine> linien = new List<Form1.hpglLine>();
+      List<Form1.hpglMaster> master = new List<Form1.hpglMaster>();
+      variablen.x1 = 0;
+      variablen.y1 = 0;
+      variablen.layer = "0";
+      variablen.pudu1 = "PU";
+      foreach (string teil in File.ReadAllText(pfad).Split(variablen.tz2[0]))
+      {
+        string befehl = teil.Trim();
+        if (befehl.Length < 2) continue;
+        string art = befehl.Substring(0, 2);
+        if (art == "SP") variablen.layer = befehl.Substring(2).Trim();
+        if (art != "PU" && art != "PD" && art != "PA") continue;
+        if (art != "PA") variablen.pudu1 = art;
+        string[] werte = befehl.Substring(2).Split(variablen.tz1[0]);
+        for (int i = 0; i + 1 < werte.Length; i += 2)
+        {
+          variablen.x2 = Convert.ToDouble(werte[i], CultureInfo.InvariantCulture);
+          variablen.y2 = Convert.ToDouble(werte[i + 1], CultureInfo.InvariantCulture);
+          if (variablen.pudu1 == "PD" && (variablen.x2 != variablen.x1 || variablen.y2 != variablen.y1))
+          {
+            Form1.hpglLine linie = new Form1.hpglLine();
+            linie.x1 = (int)variablen.x1;
+            linie.y1 = (int)variablen.y1;
+            linie.x2 = (int)variablen.x2;
+            linie.y2 = (int)variablen.y2;
+            linie.layer = variablen.layer;
+            linie.zhoch = variablen.pos_z_hoch;
+            linie.ztief = get_tiefe_layer(variablen.layer);
+            linie.speedXY = variablen.feed_xy_G01;
+            linie.speedZ = variablen.feed_z_G01;
+            Form1.hpglMaster element = new Form1.hpglMaster();
+            element.lfdnr = master.Count;
+            element.art = "LINE";
+            element.referenz = linien.Count;
+            linien.Add(linie);
+            master.Add(element);
+          }
+          variablen.x1 = variablen.x2;
+          variablen.y1 = variablen.y2;
+        }
+      }
+      Form1.hpglLine1 = linien.ToArray();
+      Form1.hpglMaster1 = master.ToArray();
+      Form1.hpglArc1 = new Form1.hpglArc[0];
+      variablen.datei_name = Path.GetFileName(pfad);
+      variablen.pfad_load_hpgl = pfad;
+    }
+
+    /// <summary>
+    /// Nach "Aktualisieren": jede Linie bekommt Z hoch und die Tiefe ihres Layers, wie beim Lesen.
+    /// </summary>
+    public static void tiefe_aktualisieren()
+    {
+      for (int i = 0; i < Form1.hpglLine1.Length; i++)
+      {
+        Form1.hpglLine1[i].zhoch = variablen.pos_z_hoch;
+        Form1.hpglLine1[i].ztief = get_tiefe_layer(Form1.hpglLine1[i].layer);
+      }
+    }
+
     /// <summary>
     /// Holt 2 Zeilen aus dem Stream.
     /// </summary>

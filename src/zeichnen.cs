@@ -20,6 +20,28 @@ namespace nc_hpgl
             zg_Form1.pictureBox1.Update();
         }
 
+        // -- Maschinenbett und die Linien aller angezeigten Layer; mm * grafik_zoom = Pixel --
+        public static void zeichne_hpgl()
+        {
+            float bx = variablen.bettX * variablen.grafik_zoom;
+            float by = variablen.bettY * variablen.grafik_zoom;
+            if (variablen.bett_show)
+            {
+                gravLine(0, 0, bx, 0, variablen.bett_color);
+                gravLine(bx, 0, bx, by, variablen.bett_color);
+                gravLine(bx, by, 0, by, variablen.bett_color);
+                gravLine(0, by, 0, 0, variablen.bett_color);
+            }
+            float f = variablen.scale_hpgl * variablen.grafik_zoom;
+            foreach (Form1.hpglLine linie in Form1.hpglLine1)
+            {
+                // nur die Layer "0" bis "7" lassen sich ausblenden
+                int nr = "01234567".IndexOf(linie.layer);
+                if (linie.layer.Length != 1 || nr < 0 || variablen.layer_disp[nr])
+                    gravLine(linie.x1 * f, linie.y1 * f, linie.x2 * f, linie.y2 * f, Daten.farbe(linie.layer));
+            }
+        }
+
         public static void gravKreis(double mpx, double mpy, double radius, System.Drawing.Color farbe)
         {
             mpy = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2 - mpy;
