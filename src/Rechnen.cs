@@ -184,12 +184,12 @@ namespace nc_hpgl
         // ob 2 Vektoren den gleichen Anfangspunkt und den gleichen Endpunkt haben
         public static bool Vergleiche_int(int p1x, int p1y, int p2x, int p2y)
         {
-            // With int inputs a tolerance of 0.002 means exact equality of the absolute values.
+            // With int inputs a tolerance of 0.002 means exact equality of the coordinates.
             double fehler = 0.002;
             bool gleich = false;
 
-            double xdelta = Math.Abs((Math.Abs(p1x) - Math.Abs(p2x)));
-            double ydelta = Math.Abs((Math.Abs(p1y) - Math.Abs(p2y)));
+            double xdelta = Math.Abs(p1x - p2x);
+            double ydelta = Math.Abs(p1y - p2y);
             if ((xdelta < fehler) && (ydelta < fehler))
             {
                 gleich = true;
@@ -205,8 +205,8 @@ namespace nc_hpgl
             double fehler = 0.002;
             bool gleich = false;
 
-            double xdelta = Math.Abs((Math.Abs((double)p1x) - Math.Abs((double)p2x)));
-            double ydelta = Math.Abs((Math.Abs((double)p1y) - Math.Abs((double)p2y)));
+            double xdelta = Math.Abs(p1x - p2x);
+            double ydelta = Math.Abs(p1y - p2y);
             if ((xdelta < fehler) && (ydelta < fehler))
             {
                 gleich = true;

@@ -393,8 +393,6 @@ namespace nc_hpgl
             double pos_z_hoch = nc_hpgl.Properties.Settings.Default.pos_z_hoch;
             double x_alt = variablen.letztes_X_im_Material;
             double y_alt = variablen.letztes_Y_im_Material;
-            // Compares absolute values of the coordinates, so e.g. x 5 and x -5 also count as
-            // equal.
             bool check = Rechnen.Vergleiche_double(x_neu, y_neu, x_alt, y_alt);
             if (check == false)
                 send_nc("G00" + wert_to_string3("Z", pos_z_hoch));

@@ -95,6 +95,22 @@ namespace nc_hpgl
         }
 
         [Fact]
+        public void Konturen_Punkte_mit_anderem_Vorzeichen_sind_getrennt_und_werden_angehoben()
+        {
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                form.hpgl_laden(Datei("IN;SP1;PU-1000,0;PD0,0;PU1000,0;PD2000,0;PU;"));
+                form.button1.PerformClick();
+                string hoch = "G00" + ncCode.wert_to_string3("Z", Properties.Settings.Default.pos_z_hoch) + "\r\n";
+
+                Assert.Equal(new[] { 0, 1 }, Spalte(m => m.kontur_nr));
+                Assert.Contains("G00 X-25.400 Y0.000\r\nG01 Z-0.100 F25\r\nG01 X0.000 Y0.000 F50\r\n" + hoch
+                    + "G00 X25.400 Y0.000\r\nG01 Z-0.100 F25\r\nG01 X50.800 Y0.000 F50\r\n" + hoch, form.textBox1.Text);
+            }
+        }
+
+        [Fact]
         public void Baum_zeigt_Datei_Konturen_und_Elemente()
         {
             using (Form1 form = new Form1())
