@@ -350,9 +350,9 @@ namespace nc_hpgl
 
             for (int i = 0; i < l; i++)
             {
-                if (hpglMaster1[i].element_type == 4)
+                if (hpglMaster1[i].element_type == 4 || hpglMaster1[i].element_type == 3)
                 {
-                    if (hpglMaster1[i].kontur_nr < 0 && hpglMaster1[i].element_type == 3 && hpglMaster1[i].kontur_nr < 0)
+                    if (hpglMaster1[i].kontur_nr < 0)
                     {
                         has_one = true;
                     }
@@ -676,7 +676,7 @@ namespace nc_hpgl
         public static bool ist_letzter(int master_lfd_nummer)
         {
             bool letzter = false;
-            if (master_lfd_nummer > 0)
+            if (master_lfd_nummer > -1)
                 {
                 int hpgl_ndx = hpglMaster1[master_lfd_nummer].referenz;
                 if (hpglMaster1[master_lfd_nummer].art == "LINE")

@@ -101,10 +101,8 @@ namespace nc_hpgl
         // -- vergleicht die Version lokal und im Netz --
         public static bool ist_die_version_neuer()
         {
-            string version_lokal = variablen.Version.Replace(".", "");
-            string version_netz = variablen.url_version_zeile_1.Replace(".", "");
-            int v_lok = Convert.ToInt32(version_lokal);
-            int v_netz = Convert.ToInt32(version_netz);
+            Version v_lok = new Version(variablen.Version);
+            Version v_netz = new Version(variablen.url_version_zeile_1);
             if (v_netz > v_lok)
                 return true;
             else

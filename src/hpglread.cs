@@ -26,10 +26,12 @@ namespace nc_hpgl
       {
         byte[] buffer = new byte[1024];
         UTF8Encoding temp = new UTF8Encoding(true);
+        Decoder dekoder = temp.GetDecoder();
+        char[] zeichen = new char[temp.GetMaxCharCount(buffer.Length)];
         int count;
         while ((count = SourceStream.Read(buffer, 0, buffer.Length)) > 0)
         {
-          Console.WriteLine(temp.GetString(buffer, 0, count));
+          Console.Write(zeichen, 0, dekoder.GetChars(buffer, 0, count, zeichen, 0));
         }
       }
     }
@@ -108,7 +110,7 @@ namespace nc_hpgl
     /// <param name="line2">Zeile2</param>
     private static void GetLineCouple(StreamReader theReader, out string line1, out string line2)
     {
-      string dec = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+      string dec = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
       // With a null reader both lines stay empty. At end of stream ReadLine yields null, which
       // ends the calling loop.
       line1 = line2 = "";

@@ -26,6 +26,9 @@ namespace nc_hpgl
             // Clears the ist_in_cnc marks first so that this run's marks reflect only elements
             // emitted now.
             Daten.reset_ist_in_cnc();
+            // die Lage des Fräsers ist vor dem ersten Element unbekannt: z_hoch_check hebt dann an
+            variablen.letztes_X_im_Material = double.NaN;
+            variablen.letztes_Y_im_Material = double.NaN;
             zg_Form1.textBox1.Clear();
             CNC_anfang();
             if (statusProgressDialog != null)

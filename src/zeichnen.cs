@@ -15,8 +15,9 @@ namespace nc_hpgl
         {
             double grafik_hoch = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2;
 
-            Pen gr_stift = new System.Drawing.Pen(farbe);
-            zg_Form1.pictureBox1.CreateGraphics().DrawLine(gr_stift, (float)x1_start, (float)(grafik_hoch - y1_start), (float)x2_ende, (float)(grafik_hoch - y2_ende));
+            using (Pen gr_stift = new System.Drawing.Pen(farbe))
+            using (Graphics gr = zg_Form1.pictureBox1.CreateGraphics())
+                gr.DrawLine(gr_stift, (float)x1_start, (float)(grafik_hoch - y1_start), (float)x2_ende, (float)(grafik_hoch - y2_ende));
             zg_Form1.pictureBox1.Update();
         }
 
@@ -46,8 +47,9 @@ namespace nc_hpgl
         {
             mpy = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2 - mpy;
 
-            Pen gr_stift = new System.Drawing.Pen(farbe, (float)1);
-            zg_Form1.pictureBox1.CreateGraphics().DrawEllipse(gr_stift, (float)(mpx - radius), (float)(mpy - radius), (float)(radius * 2), (float)(radius * 2));
+            using (Pen gr_stift = new System.Drawing.Pen(farbe, (float)1))
+            using (Graphics gr = zg_Form1.pictureBox1.CreateGraphics())
+                gr.DrawEllipse(gr_stift, (float)(mpx - radius), (float)(mpy - radius), (float)(radius * 2), (float)(radius * 2));
             zg_Form1.pictureBox1.Update();
         }
 
@@ -55,8 +57,9 @@ namespace nc_hpgl
         {
             mpy = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2 - mpy;
 
-            Pen gr_stift = new System.Drawing.Pen(farbe, (float)1);
-            zg_Form1.pictureBox1.CreateGraphics().DrawArc(gr_stift, (float)(mpx - radius), (float)(mpy - radius), (float)(radius * 2), (float)(radius * 2), (float)winkel_start, (float)bogen_lang);
+            using (Pen gr_stift = new System.Drawing.Pen(farbe, (float)1))
+            using (Graphics gr = zg_Form1.pictureBox1.CreateGraphics())
+                gr.DrawArc(gr_stift, (float)(mpx - radius), (float)(mpy - radius), (float)(radius * 2), (float)(radius * 2), (float)winkel_start, (float)bogen_lang);
 
             zg_Form1.pictureBox1.Update();
         }

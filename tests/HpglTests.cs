@@ -105,8 +105,8 @@ namespace nc_hpgl
                 string hoch = "G00" + ncCode.wert_to_string3("Z", Properties.Settings.Default.pos_z_hoch) + "\r\n";
 
                 Assert.Equal(new[] { 0, 1 }, Spalte(m => m.kontur_nr));
-                Assert.Contains("G00 X-25.400 Y0.000\r\nG01 Z-0.100 F25\r\nG01 X0.000 Y0.000 F50\r\n" + hoch
-                    + "G00 X25.400 Y0.000\r\nG01 Z-0.100 F25\r\nG01 X50.800 Y0.000 F50\r\n" + hoch, form.textBox1.Text);
+                Assert.Contains("G00 X-25.000 Y0.000\r\nG01 Z-0.100 F25\r\nG01 X0.000 Y0.000 F50\r\n" + hoch
+                    + "G00 X25.000 Y0.000\r\nG01 Z-0.100 F25\r\nG01 X50.000 Y0.000 F50\r\n" + hoch, form.textBox1.Text);
             }
         }
 

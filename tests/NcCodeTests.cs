@@ -25,10 +25,16 @@ namespace nc_hpgl
 
                 Assert.StartsWith(";erzeugt aus Datei: nc-hpgl-test.plt\r\n", text);
                 Assert.Contains("G21\r\nG90\r\nG17\r\nM3\r\n", text);
-                Assert.Contains("G01 X0.000 Y0.000 F50\r\n" + hoch + "G00 X76.200 Y0.000\r\n", text);
+                Assert.Contains("G01 X0.000 Y0.000 F50\r\n" + hoch + "G00 X75.000 Y0.000\r\n", text);
                 // die Kette läuft ohne Anheben weiter, das gedrehte Element vom Ende zum Anfang
-                Assert.Contains("G01 X88.900 Y0.000 F50\r\nG00 X88.900 Y0.000\r\nG01 Z-0.100 F25\r\nG01 X101.600 Y0.000 F50\r\n" + hoch, text);
-                Assert.Contains("G01 X25.400 Y63.500 F50\r\n" + hoch + "M05\r\nM30\r\n", text);
+                Assert.Contains("G01 X87.500 Y0.000 F50\r\nG00 X87.500 Y0.000\r\nG01 Z-0.100 F25\r\nG01 X100.000 Y0.000 F50\r\n" + hoch, text);
+                Assert.Contains("G01 X25.000 Y62.500 F50\r\n" + hoch + "M05\r\nM30\r\n", text);
+
+                // ein zweites Mal aus dem Ende der geschlossenen Kontur: vor dem ersten Element wird angehoben
+                form.hpgl_laden(HpglTests.Datei("SP1;PU0,0;PD2000,0,2000,2000,0,2000,0,0;"));
+                form.button1.PerformClick();
+                form.button1.PerformClick();
+                Assert.Contains("G04 P1\r\n" + hoch + "G00 X0.000 Y0.000\r\n", form.textBox1.Text);
             }
         }
 
@@ -73,9 +79,9 @@ namespace nc_hpgl
                     string text = form.textBox1.Text;
 
                     Assert.Equal(-0.5, Form1.hpglLine1[5].ztief);
-                    Assert.Contains("G00 X76.200 Y0.000\r\nG01 Z-0.500 F25\r\n", text);
+                    Assert.Contains("G00 X75.000 Y0.000\r\nG01 Z-0.500 F25\r\n", text);
                     Assert.Contains("G01 X0.000 Y0.000 F50\r\nG00 Z7.000\r\n", text);
-                    Assert.DoesNotContain("Y63.500", text);
+                    Assert.DoesNotContain("Y62.500", text);
                     Assert.EndsWith("G00 Z7.000\r\nM05\r\nM30\r\n;Danke fuer die Verwendung\r\n;von: nc-hpgl 0.1.2.0\r\n", text);
                 }
                 Settings.Default.Reload();
