@@ -496,7 +496,7 @@ namespace nc_hpgl
             }
             return zähl;
         }
-        public static int nicht_zugeornet_element()
+        public static int nicht_zugeordnet_element()
         {
             int zähl = 0;
             for (int i = 0; i <= Form1.hpglMaster1.Count() - 1; i++)

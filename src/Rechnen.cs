@@ -116,20 +116,20 @@ namespace nc_hpgl
             {
                 for (int i = 0; i <= nsegs; ++i)
                 {
-                    double ex = (Math.Abs(R) * Math.Sin(startwi + (angleLength * i)));
-                    double yx = (Math.Abs(R) * Math.Cos(startwi + (angleLength * i)));
-                    double punkt_x = yx + mpx;
-                    double punkt_y = ex + mpy;
+                    double ey = (Math.Abs(R) * Math.Sin(startwi + (angleLength * i)));
+                    double ex = (Math.Abs(R) * Math.Cos(startwi + (angleLength * i)));
+                    double punkt_x = ex + mpx;
+                    double punkt_y = ey + mpy;
                 }
             }
             else
             {
                 for (int i = nsegs; i >= 0; --i)
                 {
-                    double ex = (Math.Abs(R) * Math.Sin(startwi + (angleLength * i)));
-                    double yx = (Math.Abs(R) * Math.Cos(startwi + (angleLength * i)));
-                    double punkt_x = yx + mpx;
-                    double punkt_y = ex + mpy;
+                    double ey = (Math.Abs(R) * Math.Sin(startwi + (angleLength * i)));
+                    double ex = (Math.Abs(R) * Math.Cos(startwi + (angleLength * i)));
+                    double punkt_x = ex + mpx;
+                    double punkt_y = ey + mpy;
                 }
             }
             radi = R;
@@ -161,7 +161,7 @@ namespace nc_hpgl
             p2y = mpy + radius * Math.Sin(ewr);
         }
         // Startwinkel Endwinkel umrechnen von acad auf die im co2graf verwendeten (Start + Ende+ Länge)
-        public static void Acr_acad_2_graf(double acad_startwi, double acad_endewi,
+        public static void Arc_acad_2_graf(double acad_startwi, double acad_endewi,
                             out double grav_startwi, out double grav_endewi, out double grav_langewi)
         {
             // Length in degrees from start to end counterclockwise, e.g. start 350, end 10 ->

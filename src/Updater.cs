@@ -68,9 +68,9 @@ namespace nc_hpgl
             variablen.url_kommentar = "";
             if (variablen.version_text_vorhanden == true)
             {
-                using (System.Net.WebResponse httpResponse3 = httprequest.GetResponse())
+                using (System.Net.WebResponse httpResponse = httprequest.GetResponse())
                 {
-                    using (Stream stream = httpResponse3.GetResponseStream())
+                    using (Stream stream = httpResponse.GetResponseStream())
                     {
                         using (StreamReader streamReader = new StreamReader(stream, Encoding.UTF8))
                         {

@@ -251,15 +251,15 @@ namespace nc_hpgl
         }
         //  ____________________________________________________________________________________
         // Die Vorlage aus hpglMaster wird hier in gcode umgewandelt
-        public static void gCode_from_master(int lfd_master_mummer)
+        public static void gCode_from_master(int lfd_master_nummer)
         {
             // A negative index means no master element and is ignored.
-            if (lfd_master_mummer < 0) return;
-            string typ = Form1.hpglMaster1[lfd_master_mummer].art;
-            int rc = Form1.hpglMaster1[lfd_master_mummer].referenz;
-            int ep_lfd = Form1.hpglMaster1[lfd_master_mummer].nr_partner_anfang;
-            int ee_lfd = Form1.hpglMaster1[lfd_master_mummer].nr_partner_ende;
-            bool swap = Form1.hpglMaster1[lfd_master_mummer].swap;
+            if (lfd_master_nummer < 0) return;
+            string typ = Form1.hpglMaster1[lfd_master_nummer].art;
+            int rc = Form1.hpglMaster1[lfd_master_nummer].referenz;
+            int ep_lfd = Form1.hpglMaster1[lfd_master_nummer].nr_partner_anfang;
+            int ee_lfd = Form1.hpglMaster1[lfd_master_nummer].nr_partner_ende;
+            bool swap = Form1.hpglMaster1[lfd_master_nummer].swap;
 
             // Only LINE entries produce output; other types fall through and emit nothing.
             if (typ == "LINE")
@@ -267,11 +267,11 @@ namespace nc_hpgl
                 if (variablen.custom_mode == false)
                 {
                     zg_Form1.textBox1.AppendText(System.Convert.ToString(";gefunden LINE in master nummer "
-                                                            + lfd_master_mummer.ToString() + "\r\n"));
+                                                            + lfd_master_nummer.ToString() + "\r\n"));
                     zg_Form1.textBox1.AppendText(System.Convert.ToString(";kontur nr "
-                                    + Form1.hpglMaster1[lfd_master_mummer].kontur_nr.ToString()
+                                    + Form1.hpglMaster1[lfd_master_nummer].kontur_nr.ToString()
                                     + " nr in kontur "
-                                    + Form1.hpglMaster1[lfd_master_mummer].nr_in_kontur.ToString() + "\r\n"));
+                                    + Form1.hpglMaster1[lfd_master_nummer].nr_in_kontur.ToString() + "\r\n"));
                 }
                 double x1, y1, x2, y2, zhoch, ztief;
                 int speedXY, speedZ;
@@ -286,67 +286,67 @@ namespace nc_hpgl
                 speedZ = Form1.hpglLine1[rc].speedZ;
                 // element_type 1..4 picks the Line variant; any other value emits nothing and
                 // leaves ist_in_cnc unchanged.
-                if (Form1.hpglMaster1[lfd_master_mummer].element_type == 1)
-                    if (layer_fräsen(lfd_master_mummer))
+                if (Form1.hpglMaster1[lfd_master_nummer].element_type == 1)
+                    if (layer_fräsen(lfd_master_nummer))
                     {
                         if (!swap)
                         {
                             ncLine_single(x1, y1, x2, y2, zhoch, ztief, speedXY, speedZ);
-                            Form1.hpglMaster1[lfd_master_mummer].ist_in_cnc = true;
+                            Form1.hpglMaster1[lfd_master_nummer].ist_in_cnc = true;
                         }
                         else
                         {
                             // swap reverses direction by exchanging start and end, so the cut
                             // begins where the previous element ended.
                             ncLine_single(x2, y2, x1, y1, zhoch, ztief, speedXY, speedZ);
-                            Form1.hpglMaster1[lfd_master_mummer].ist_in_cnc = true;
+                            Form1.hpglMaster1[lfd_master_nummer].ist_in_cnc = true;
                         }
                     }
 
-                if (Form1.hpglMaster1[lfd_master_mummer].element_type == 2)
-                    if (layer_fräsen(lfd_master_mummer))
+                if (Form1.hpglMaster1[lfd_master_nummer].element_type == 2)
+                    if (layer_fräsen(lfd_master_nummer))
                     {
                         if (!swap)
                         {
                             ncLine_ohne_anfang(x1, y1, x2, y2, zhoch, ztief, speedXY, speedZ);
-                            Form1.hpglMaster1[lfd_master_mummer].ist_in_cnc = true;
+                            Form1.hpglMaster1[lfd_master_nummer].ist_in_cnc = true;
                         }
                         else
                         {
                             ncLine_ohne_anfang(x2, y2, x1, y1, zhoch, ztief, speedXY, speedZ);
-                            Form1.hpglMaster1[lfd_master_mummer].ist_in_cnc = true;
+                            Form1.hpglMaster1[lfd_master_nummer].ist_in_cnc = true;
                         }
 
                     }
 
-                if (Form1.hpglMaster1[lfd_master_mummer].element_type == 3)
-                    if (layer_fräsen(lfd_master_mummer))
+                if (Form1.hpglMaster1[lfd_master_nummer].element_type == 3)
+                    if (layer_fräsen(lfd_master_nummer))
                     {
                         if (!swap)
                         {
                             ncLine_ohne_ende(x1, y1, x2, y2, zhoch, ztief, speedXY, speedZ);
-                            Form1.hpglMaster1[lfd_master_mummer].ist_in_cnc = true;
+                            Form1.hpglMaster1[lfd_master_nummer].ist_in_cnc = true;
                         }
                         else
                         {
                             ncLine_ohne_ende(x2, y2, x1, y1, zhoch, ztief, speedXY, speedZ);
-                            Form1.hpglMaster1[lfd_master_mummer].ist_in_cnc = true;
+                            Form1.hpglMaster1[lfd_master_nummer].ist_in_cnc = true;
                         }
 
                     }
 
-                if (Form1.hpglMaster1[lfd_master_mummer].element_type == 4)
-                    if (layer_fräsen(lfd_master_mummer))
+                if (Form1.hpglMaster1[lfd_master_nummer].element_type == 4)
+                    if (layer_fräsen(lfd_master_nummer))
                     {
                         if (!swap)
                         {
                             ncLine_eingebettet(x1, y1, x2, y2, zhoch, ztief, speedXY, speedZ);
-                            Form1.hpglMaster1[lfd_master_mummer].ist_in_cnc = true;
+                            Form1.hpglMaster1[lfd_master_nummer].ist_in_cnc = true;
                         }
                         else
                         {
                             ncLine_eingebettet(x2, y2, x1, y1, zhoch, ztief, speedXY, speedZ);
-                            Form1.hpglMaster1[lfd_master_mummer].ist_in_cnc = true;
+                            Form1.hpglMaster1[lfd_master_nummer].ist_in_cnc = true;
                         }
 
                     }
