@@ -120,7 +120,7 @@ namespace nc_hpgl
         // <Z hoch fahren>
         public static void ncZ_hoch()
         {
-            zg_Form1.textBox1.AppendText(System.Convert.ToString(";ncCode Z_hoch\r\n"));
+            zg_Form1.textBox1.AppendText(";ncCode Z_hoch\r\n");
             send_nc("G00" + wert_to_string3("Z", variablen.pos_z_hoch));
         }
 
@@ -129,7 +129,7 @@ namespace nc_hpgl
         {
             // Comment lines in the output are suppressed in custom mode.
             if (variablen.custom_mode == false)
-                zg_Form1.textBox1.AppendText(System.Convert.ToString(";ncCode Punkt\r\n"));
+                zg_Form1.textBox1.AppendText(";ncCode Punkt\r\n");
             // Offsets are applied only to the emitted coordinates, not to stored positions.
             x1 = x1 + variablen.offset_x;
             y1 = y1 + variablen.offset_y;
@@ -147,7 +147,7 @@ namespace nc_hpgl
             x2 = x2 + variablen.offset_x;
             y2 = y2 + variablen.offset_y;
             if (variablen.custom_mode == false)
-                zg_Form1.textBox1.AppendText(System.Convert.ToString(";ncCode LINE" + "\r\n"));
+                zg_Form1.textBox1.AppendText(";ncCode LINE\r\n");
             // Rapid to start, plunge at speedZ to ztief, then cut to the end at speedXY; zhoch is
             // not used here.
             send_nc("G00" + wert_to_string3("X", x1) + wert_to_string3("Y", y1));
@@ -171,7 +171,7 @@ namespace nc_hpgl
             x2 = x2 + variablen.offset_x;
             y2 = y2 + variablen.offset_y;
             if (variablen.custom_mode == false)
-                zg_Form1.textBox1.AppendText(System.Convert.ToString(";ncCode LINE" + "\r\n"));
+                zg_Form1.textBox1.AppendText(";ncCode LINE\r\n");
             send_nc("G00" + wert_to_string3("X", x1) + wert_to_string3("Y", y1));
             send_nc("G01" + wert_to_string3("Z", ztief) + wert_to_string0("F", speedZ));
             send_nc("G01" + wert_to_string3("X", x2) + wert_to_string3("Y", y2) + wert_to_string0("F", speedXY));
@@ -187,7 +187,7 @@ namespace nc_hpgl
             x2 = x2 + variablen.offset_x;
             y2 = y2 + variablen.offset_y;
             if (variablen.custom_mode == false)
-                zg_Form1.textBox1.AppendText(System.Convert.ToString(";ncCode LINE" + "\r\n"));
+                zg_Form1.textBox1.AppendText(";ncCode LINE\r\n");
             send_nc("G00" + wert_to_string3("X", x1) + wert_to_string3("Y", y1));
             send_nc("G01" + wert_to_string3("Z", ztief) + wert_to_string0("F", speedZ));
             send_nc("G01" + wert_to_string3("X", x2) + wert_to_string3("Y", y2) + wert_to_string0("F", speedXY));
@@ -203,7 +203,7 @@ namespace nc_hpgl
             x2 = x2 + variablen.offset_x;
             y2 = y2 + variablen.offset_y;
             if (variablen.custom_mode == false)
-                zg_Form1.textBox1.AppendText(System.Convert.ToString(";ncCode LINE" + "\r\n"));
+                zg_Form1.textBox1.AppendText(";ncCode LINE\r\n");
             send_nc("G00" + wert_to_string3("X", x1) + wert_to_string3("Y", y1));
             send_nc("G01" + wert_to_string3("Z", ztief) + wert_to_string0("F", speedZ));
             send_nc("G01" + wert_to_string3("X", x2) + wert_to_string3("Y", y2) + wert_to_string0("F", speedXY));
@@ -266,12 +266,12 @@ namespace nc_hpgl
             {
                 if (variablen.custom_mode == false)
                 {
-                    zg_Form1.textBox1.AppendText(System.Convert.ToString(";gefunden LINE in master nummer "
-                                                            + lfd_master_nummer.ToString() + "\r\n"));
-                    zg_Form1.textBox1.AppendText(System.Convert.ToString(";kontur nr "
+                    zg_Form1.textBox1.AppendText(";gefunden LINE in master nummer "
+                                                            + lfd_master_nummer.ToString() + "\r\n");
+                    zg_Form1.textBox1.AppendText(";kontur nr "
                                     + Form1.hpglMaster1[lfd_master_nummer].kontur_nr.ToString()
                                     + " nr in kontur "
-                                    + Form1.hpglMaster1[lfd_master_nummer].nr_in_kontur.ToString() + "\r\n"));
+                                    + Form1.hpglMaster1[lfd_master_nummer].nr_in_kontur.ToString() + "\r\n");
                 }
                 double x1, y1, x2, y2, zhoch, ztief;
                 int speedXY, speedZ;

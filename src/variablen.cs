@@ -115,7 +115,7 @@ namespace nc_hpgl
         public static Color selected_kontur_color = System.Drawing.Color.LightGreen;        // LineColor of picturebox
         public static int selected_kontur = 0;      // welche kontur ist selected geworden
 
-        public static float scale_hpgl = ((float)25 / 1000);       // HpGL-Einheit (0,025 mm) auf mm-Einheit
+        public static float scale_hpgl = 0.025f;       // HpGL-Einheit (0,025 mm) auf mm-Einheit
         public static int bettX = 150;        // Maschinentisch
         public static int bettY = 72;         // Maschinentisch
         public static Color bett_color = Color.Green;

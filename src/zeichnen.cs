@@ -47,7 +47,7 @@ namespace nc_hpgl
         {
             mpy = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2 - mpy;
 
-            using (Pen gr_stift = new System.Drawing.Pen(farbe, (float)1))
+            using (Pen gr_stift = new System.Drawing.Pen(farbe, 1))
             using (Graphics gr = zg_Form1.pictureBox1.CreateGraphics())
                 gr.DrawEllipse(gr_stift, (float)(mpx - radius), (float)(mpy - radius), (float)(radius * 2), (float)(radius * 2));
             zg_Form1.pictureBox1.Update();
@@ -57,7 +57,7 @@ namespace nc_hpgl
         {
             mpy = zg_Form1.pictureBox1.Size.Height - zg_Form1.pictureBox1.Margin.All * 2 - mpy;
 
-            using (Pen gr_stift = new System.Drawing.Pen(farbe, (float)1))
+            using (Pen gr_stift = new System.Drawing.Pen(farbe, 1))
             using (Graphics gr = zg_Form1.pictureBox1.CreateGraphics())
                 gr.DrawArc(gr_stift, (float)(mpx - radius), (float)(mpy - radius), (float)(radius * 2), (float)(radius * 2), (float)winkel_start, (float)bogen_lang);
 
